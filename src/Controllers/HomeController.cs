@@ -6,7 +6,6 @@ using System.Web.Mvc;
 using ElectrumApplication.Models;
 using Telerik.Web.Mvc;
 using Telerik.Web.Mvc.Extensions;
-using Telerik.Web.Mvc.UI;
 using ElectrumApplication.Data;
 using ElectrumApplication.OfficeHelper;
 using ElectrumApplication.Filters;

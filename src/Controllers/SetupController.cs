@@ -8,6 +8,8 @@ namespace ElectrumApplication.Controllers
     using System.Web.Mvc;
     using System.Web.Routing;
     using ElectrumApplication.Models.Setup;
+    using Holiday = ElectrumApplication.Models.Holiday;
+    using MarketSecurity = ElectrumApplication.Models.MarketSecurity;
     using ElectrumApplication.OfficeHelper;
     using ElectrumApplication.Resources;
     using Telerik.Web.Mvc;

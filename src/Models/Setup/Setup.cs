@@ -4,9 +4,9 @@ namespace ElectrumApplication.Models.Setup
 
     public class Setup
     {
-        private List<MarketSecurity> marketSecurity;
+        private IList<Models.MarketSecurity> marketSecurity;
 
-        public List<MarketSecurity> MarketSecurity
+        public IList<Models.MarketSecurity> MarketSecurity
         {
             get { return this.marketSecurity; }
             set { this.marketSecurity = value; }
