@@ -101,6 +101,11 @@ namespace ElectrumApplication.Controllers
             gridRouteValue.Add("culture", Request.QueryString["culture"] ?? "en-Us");
             try
             {
+                Holiday holidays = new Holiday();
+                if (TryUpdateModel(holidays))
+                {
+                    HolidayRepository.Update(holidays, MarktSec_Id);
+                }
             }
             catch (Exception)
             {

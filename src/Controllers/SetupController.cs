@@ -98,6 +98,11 @@ namespace ElectrumApplication.Controllers
             
             try
             {
+                var Holiday = new Holiday();
+                if (TryUpdateModel(Holiday))
+                {
+                    HolidayRepository.Update(Holiday, MarktSec_Id);
+                }
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using ElectrumApplication.Models;
 
@@ -7,25 +8,43 @@ namespace ElectrumApplication.Data
     public class HolidayRepository
     {
 
+        private static readonly List<Holiday> holidays = new List<Holiday> {
+			    new Holiday{ Sec_Id = 1, Holiday_Type= HolidayType.Calc, City_Name= CityName.HEL, Holidays_marketSecurityId = 1},
+                 new Holiday{ Sec_Id = 2, Holiday_Type= HolidayType.Pmt, City_Name=CityName.LON, Holidays_marketSecurityId = 2 }
+                
+            };
+
         /// <summary>
-        /// Builds a new list on every call. Holidays_marketSecurityId and HolidayTypeId stay 0 in
-        /// this data.
+        /// The stored holidays, kept in memory for the life of the application; they start as the
+        /// samples above. Holidays_marketSecurityId is each row's own id; HolidayTypeId stays 0.
         /// </summary>
         public static IList<Holiday> GetHolidaysMarketsecurity()
         {
-            return new List<Holiday> {
-			    new Holiday{ Sec_Id = 1, Holiday_Type= HolidayType.Calc, City_Name= CityName.HEL},
-                 new Holiday{ Sec_Id = 2, Holiday_Type= HolidayType.Pmt, City_Name=CityName.LON }
-                
-            };
+            return holidays;
         }
 
+        /// <summary>
+        /// Stores the holiday for security SecId under the next free Holidays_marketSecurityId.
+        /// </summary>
         public static void Insert(Holiday p_MakeSecurity, int SecId)
         {
+            p_MakeSecurity.Sec_Id = SecId;
+            p_MakeSecurity.Holidays_marketSecurityId = holidays.Count == 0 ? 1 : holidays.Max(h => h.Holidays_marketSecurityId) + 1;
+            holidays.Add(p_MakeSecurity);
         }
 
+        /// <summary>
+        /// Replaces the holiday of security p_Holy_MrktSecurity whose Holidays_marketSecurityId the
+        /// given holiday carries; nothing changes where the security has no such holiday.
+        /// </summary>
         public static void Update(Holiday p_HolydaysMarketSecurity, int p_Holy_MrktSecurity)
         {
+            int index = holidays.FindIndex(h => h.Sec_Id == p_Holy_MrktSecurity && h.Holidays_marketSecurityId == p_HolydaysMarketSecurity.Holidays_marketSecurityId);
+            if (index >= 0)
+            {
+                p_HolydaysMarketSecurity.Sec_Id = p_Holy_MrktSecurity;
+                holidays[index] = p_HolydaysMarketSecurity;
+            }
         }
     }
 }
