@@ -41,7 +41,9 @@ namespace ElectrumApplication.Tests
         public void UpdateReplacesTheValuesOfThatSecurity(string controller)
         {
             string description = controller + "Spot" + Unique;
-            Assert.Contains("<td>" + description + "</td>", Site.Send(controller + "/Update?Sec_Id=2", "Description=" + description).Text);
+            string list = Site.Send(controller + "/Update?Sec_Id=2", "Description=" + description).Text;
+            Assert.Contains("<td>" + description + "</td>", list);
+            Assert.Equal(1, Site.Count(list, "value=\"" + description + "\""));
             Assert.Contains("<td>" + description + "</td>", Site.Security(controller, 2));
             Assert.Contains("<td>single</td>", Site.Get(controller + "/Marketsecurity"));
 
