@@ -56,8 +56,10 @@ namespace ElectrumApplication.Controllers
             try
             {
                 MarketSecurity MarketsecurityData = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
-                TryUpdateModel(MarketsecurityData);
-                MarketSecurityRepository.Update(MarketsecurityData,Sec_Id);
+                if (TryUpdateModel(MarketsecurityData))
+                {
+                    MarketSecurityRepository.Update(MarketsecurityData,Sec_Id);
+                }
             }
             catch (Exception) 
             {   

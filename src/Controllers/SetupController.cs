@@ -58,8 +58,10 @@ namespace ElectrumApplication.Controllers
             try
             {
                 var securityHoliday = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
-                TryUpdateModel(securityHoliday);
-                MarketSecurityRepository.Update(securityHoliday,Sec_Id);
+                if (TryUpdateModel(securityHoliday))
+                {
+                    MarketSecurityRepository.Update(securityHoliday,Sec_Id);
+                }
             }
             catch (Exception)
             {

@@ -26,11 +26,12 @@ namespace ElectrumApplication.Data
         }
 
         /// <summary>
-        /// Returns the first stored match, or null when nothing matches.
+        /// Returns a copy of the first stored match, or null when nothing matches; changes made to
+        /// the copy are stored only through Update.
         /// </summary>
         public static MarketSecurity One(Func<MarketSecurity, bool> predicate)
         {
-           return GetMarketsecurity().Where(predicate).FirstOrDefault();
+           return GetMarketsecurity().Where(predicate).Select(p => new MarketSecurity { Sec_Id = p.Sec_Id, Short_Name = p.Short_Name, Description = p.Description, Sec_Type = p.Sec_Type }).FirstOrDefault();
         }
 
         /// <summary>

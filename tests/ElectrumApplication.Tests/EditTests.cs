@@ -47,6 +47,10 @@ namespace ElectrumApplication.Tests
             Assert.Contains("<td>" + description + "</td>", Site.Security(controller, 2));
             Assert.Contains("<td>single</td>", Site.Get(controller + "/Marketsecurity"));
 
+            Site.Send(controller + "/Update?Sec_Id=2", "Short_Name=&Description=Refused" + Unique);
+            Assert.Contains("<td>single</td>", Site.Security(controller, 2));
+            Assert.DoesNotContain("Refused" + Unique, Site.Security(controller, 2));
+
             Reply unknown = Site.Send(controller + "/Update?Sec_Id=999", "Description=x");
             Assert.Equal(HttpStatusCode.Found, unknown.Status);
             Assert.StartsWith("/" + controller + "/Marketsecurity", unknown.Location);
