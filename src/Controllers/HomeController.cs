@@ -55,10 +55,10 @@ namespace ElectrumApplication.Controllers
             gridRouteValue.Add("culture", Request.QueryString["culture"] ?? "en-Us");
             try
             {
-                MarketSecurity MarketsecurityData = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
-                if (TryUpdateModel(MarketsecurityData))
+                MarketSecurity marketSecurity = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
+                if (TryUpdateModel(marketSecurity))
                 {
-                    MarketSecurityRepository.Update(MarketsecurityData,Sec_Id);
+                    MarketSecurityRepository.Update(marketSecurity,Sec_Id);
                 }
             }
             catch (Exception) 
@@ -145,8 +145,8 @@ namespace ElectrumApplication.Controllers
         public ActionResult ExportToExcel(int page, string orderBy, string filter)
         {
             GridModel model = MarketSecurityRepository.GetMarketsecurity().AsQueryable().ToGridModel(page, 10, orderBy, string.Empty, filter);
-            List<MarketSecurity> model1 = model.Data.Cast<MarketSecurity>().ToList();
-            return File(ExcelExport.GetExcel<MarketSecurity>(model1).ToArray(), "application/vnd.ms-excel", "GridExcelExport.xls");
+            List<MarketSecurity> securities = model.Data.Cast<MarketSecurity>().ToList();
+            return File(ExcelExport.GetExcel<MarketSecurity>(securities).ToArray(), "application/vnd.ms-excel", "GridExcelExport.xls");
         }
 
 

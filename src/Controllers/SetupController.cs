@@ -24,11 +24,11 @@ namespace ElectrumApplication.Controllers
         [CultureAwareAction]
         public ActionResult SetupWithTabs()
         {
-            var Sm = new Setup
+            var setup = new Setup
                          {
                              MarketSecurity = MarketSecurityRepository.GetMarketsecurity(),
                          };
-            return View(Sm);
+            return View(setup);
         }
 
         [CultureAwareAction]
@@ -41,11 +41,11 @@ namespace ElectrumApplication.Controllers
         [GridAction]
         public ActionResult Marketsecurity1()
         {
-            var Sm = new Setup
+            var setup = new Setup
             {
                 MarketSecurity = MarketSecurityRepository.GetMarketsecurity(),
             };
-            return View("SetupWithTabs", Sm);
+            return View("SetupWithTabs", setup);
 
         }
 
@@ -57,10 +57,10 @@ namespace ElectrumApplication.Controllers
             
             try
             {
-                var securityHoliday = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
-                if (TryUpdateModel(securityHoliday))
+                var security = MarketSecurityRepository.One(p => p.Sec_Id == Sec_Id);
+                if (TryUpdateModel(security))
                 {
-                    MarketSecurityRepository.Update(securityHoliday,Sec_Id);
+                    MarketSecurityRepository.Update(security,Sec_Id);
                 }
             }
             catch (Exception)
@@ -100,10 +100,10 @@ namespace ElectrumApplication.Controllers
             
             try
             {
-                var Holiday = new Holiday();
-                if (TryUpdateModel(Holiday))
+                var holiday = new Holiday();
+                if (TryUpdateModel(holiday))
                 {
-                    HolidayRepository.Update(Holiday, MarktSec_Id);
+                    HolidayRepository.Update(holiday, MarktSec_Id);
                 }
             }
             catch (Exception)
@@ -123,10 +123,10 @@ namespace ElectrumApplication.Controllers
             
             try
             {
-                var Holiday = new Holiday();
-                if (TryUpdateModel(Holiday))
+                var holiday = new Holiday();
+                if (TryUpdateModel(holiday))
                 {
-                    HolidayRepository.Insert(Holiday, SecId);
+                    HolidayRepository.Insert(holiday, SecId);
                 }
             }
             catch (Exception)
