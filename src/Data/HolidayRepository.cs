@@ -26,24 +26,24 @@ namespace ElectrumApplication.Data
         /// <summary>
         /// Stores the holiday for security SecId under the next free Holidays_marketSecurityId.
         /// </summary>
-        public static void Insert(Holiday p_MakeSecurity, int SecId)
+        public static void Insert(Holiday p_Holiday, int SecId)
         {
-            p_MakeSecurity.Sec_Id = SecId;
-            p_MakeSecurity.Holidays_marketSecurityId = holidays.Count == 0 ? 1 : holidays.Max(h => h.Holidays_marketSecurityId) + 1;
-            holidays.Add(p_MakeSecurity);
+            p_Holiday.Sec_Id = SecId;
+            p_Holiday.Holidays_marketSecurityId = holidays.Count == 0 ? 1 : holidays.Max(h => h.Holidays_marketSecurityId) + 1;
+            holidays.Add(p_Holiday);
         }
 
         /// <summary>
-        /// Replaces the holiday of security p_Holy_MrktSecurity whose Holidays_marketSecurityId the
+        /// Replaces the holiday of security p_SecId whose Holidays_marketSecurityId the
         /// given holiday carries; nothing changes where the security has no such holiday.
         /// </summary>
-        public static void Update(Holiday p_HolydaysMarketSecurity, int p_Holy_MrktSecurity)
+        public static void Update(Holiday p_Holiday, int p_SecId)
         {
-            int index = holidays.FindIndex(h => h.Sec_Id == p_Holy_MrktSecurity && h.Holidays_marketSecurityId == p_HolydaysMarketSecurity.Holidays_marketSecurityId);
+            int index = holidays.FindIndex(h => h.Sec_Id == p_SecId && h.Holidays_marketSecurityId == p_Holiday.Holidays_marketSecurityId);
             if (index >= 0)
             {
-                p_HolydaysMarketSecurity.Sec_Id = p_Holy_MrktSecurity;
-                holidays[index] = p_HolydaysMarketSecurity;
+                p_Holiday.Sec_Id = p_SecId;
+                holidays[index] = p_Holiday;
             }
         }
     }
