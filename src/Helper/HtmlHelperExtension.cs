@@ -43,16 +43,13 @@ namespace ElectrumApplication.Helper
 
         public static string GetEnumDisplayValue(this Type enumeration, int enumValue)
         {
-            string result = "";
             // Matching is by member name, so ToObject on an undefined number yields its digits,
             // which no key equals.
             var enumlist = ResourceEnumConverter.GetValues(enumeration).Where(u => u.Key.ToString() ==
                           System.Enum.ToObject(enumeration, enumValue).ToString());
             // First throws InvalidOperationException when no localized entry matches the value,
             // including values undefined in the enum.
-            var item = enumlist.First();
-            result = item.Value;
-            return result;
+            return enumlist.First().Value;
         }
 
         /// <summary>

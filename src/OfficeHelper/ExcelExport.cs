@@ -36,7 +36,7 @@ namespace ElectrumApplication.OfficeHelper
             foreach (DataColumn column in dtTable.Columns)
             {
                 // Headers are the translated column captions, upper-cased in the current culture.
-                headerRow.CreateCell(x++).SetCellValue(column.Caption.ToString().ToUpper());
+                headerRow.CreateCell(x++).SetCellValue(column.Caption.ToUpper());
             }
 
             int count = 1;
@@ -54,7 +54,7 @@ namespace ElectrumApplication.OfficeHelper
                 }
             }
 
-            //wite to a memory stream
+            //write to a memory stream
             MemoryStream ms = new MemoryStream();
             workbook.Write(ms);
             return ms;
@@ -74,18 +74,17 @@ namespace ElectrumApplication.OfficeHelper
             foreach (var prop in props)
             {
 
-                var propType = prop;
-                var t = GetCoreType(propType.PropertyType);
+                var t = GetCoreType(prop.PropertyType);
               
                 if (t.BaseType.Name == "Enum")
                 {
                     // Column names must be unique. If two properties translate to the same text,
                     // Add throws. A null or empty name gets a default such as "Column1".
-                    tb.Columns.Add(Models.ResourceEnumConverter.GetCultureValueText(CultureInfo.CurrentUICulture, propType.Name ), typeof(string));
+                    tb.Columns.Add(Models.ResourceEnumConverter.GetCultureValueText(CultureInfo.CurrentUICulture, prop.Name), typeof(string));
                 }
                 else
                 {
-                    tb.Columns.Add(Models.ResourceEnumConverter.GetCultureValueText(CultureInfo.CurrentUICulture, propType.Name), t);
+                    tb.Columns.Add(Models.ResourceEnumConverter.GetCultureValueText(CultureInfo.CurrentUICulture, prop.Name), t);
                 }
             }
 
@@ -95,16 +94,14 @@ namespace ElectrumApplication.OfficeHelper
                 int i = 0;
                 foreach (var prop in props)
                 {
-                    var propType = prop;
-                    var t = GetCoreType(propType.PropertyType);
+                    var t = GetCoreType(prop.PropertyType);
                   
 
                     if (t.BaseType.Name == "Enum")
                     {
                         // A null nullable enum converts to 0 and is shown as the display value for
                         // 0.
-                        string strValue = ElectrumApplication.Helper.HtmlHelperExtension.GetEnumDisplayValue(t, Convert.ToInt32( props[i].GetValue(item, null)));
-                        values[i] = strValue;
+                        values[i] = ElectrumApplication.Helper.HtmlHelperExtension.GetEnumDisplayValue(t, Convert.ToInt32( props[i].GetValue(item, null)));
                     }
                     else
                     {
